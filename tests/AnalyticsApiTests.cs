@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using Xunit;
+
+namespace Flurry.Analytics.Portable.Tests
+{
+	/// <summary>Every test that reads the stand-in's static Lines, so they run one at a time.</summary>
+	public class AnalyticsApiTests
+	{
+		public AnalyticsApiTests ()
+		{
+			Analytics.Lines.Clear ();
+		}
+
+		[Fact]
+		public void LogEventReachesTheBindingWithItsParameters ()
+		{
+			AnalyticsApi.LogEvent ("opened");
+			AnalyticsApi.LogEvent ("bought", new Dictionary<string, string> { { "item", "hat" } });
+
+			Assert.Equal (new[] { "event opened", "event bought item=hat" }, Analytics.Lines);
+		}
+
+		[Fact]
+		public void TimedEventStaysOpenUntilEndTimedEventEndsIt ()
+		{
+			AnalyticsApi.LogEvent ("load", true);
+			AnalyticsApi.LogEvent ("save", new Dictionary<string, string> { { "file", "a" } }, true);
+			Assert.Equal (new[] { "start load", "start save file=a" }, Analytics.Lines);
+
+			AnalyticsApi.EndTimedEvent ("load");
+			AnalyticsApi.EndTimedEvent ("save", new Dictionary<string, string> { { "bytes", "3" } });
+
+			Assert.Equal (4, Analytics.Lines.Count);
+			Assert.Matches ("^end load after [0-9]+ ms$", Analytics.Lines[2]);
+			Assert.Matches ("^end save after [0-9]+ ms bytes=3$", Analytics.Lines[3]);
+		}
+	}
+}
