@@ -47,5 +47,20 @@ namespace Flurry.Analytics.Portable
 		{
 			Analytics.EndTimedEvent (eventId, parameters);
 		}
+
+		/// <summary>
+		/// Starts a timed event that ends on EndEvent or Dispose, so a using block times its body.
+		/// </summary>
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		public static TimedEvent StartTimedEvent (string eventId)
+		{
+			return new TimedEvent (eventId);
+		}
+
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		public static TimedEvent StartTimedEvent (string eventId, IDictionary<string, string> parameters)
+		{
+			return new TimedEvent (eventId, parameters);
+		}
 	}
 }

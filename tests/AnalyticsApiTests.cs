@@ -34,5 +34,18 @@ namespace Flurry.Analytics.Portable.Tests
 			Assert.Matches ("^end load after [0-9]+ ms$", Analytics.Lines[2]);
 			Assert.Matches ("^end save after [0-9]+ ms bytes=3$", Analytics.Lines[3]);
 		}
+
+		[Fact]
+		public void StartTimedEventEndsOnUsingOrEndEvent ()
+		{
+			using (AnalyticsApi.StartTimedEvent ("block", new Dictionary<string, string> { { "k", "v" } }))
+				Assert.Equal (new[] { "start block k=v" }, Analytics.Lines);
+			Assert.Matches ("^end block after [0-9]+ ms k=v$", Analytics.Lines[1]);
+
+			AnalyticsApi.StartTimedEvent ("step").EndEvent (new Dictionary<string, string> { { "ok", "yes" } });
+
+			Assert.Equal ("start step", Analytics.Lines[2]);
+			Assert.Matches ("^end step after [0-9]+ ms ok=yes$", Analytics.Lines[3]);
+		}
 	}
 }
