@@ -11,6 +11,7 @@ namespace Flurry.Analytics.Portable
 	{
 		private string eventId;
 		private IDictionary<string, string> parameters;
+		private bool ended;
         
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		internal TimedEvent (string eventId)
@@ -40,20 +41,22 @@ namespace Flurry.Analytics.Portable
 			// Reuses the start parameters, which are null when the single-argument constructor was
 			// used.
 			Analytics.EndTimedEvent (this.EventId, this.Parameters);
+			this.ended = true;
         }
 
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public void EndEvent (IDictionary<string, string> parameters)
 		{
 			Analytics.EndTimedEvent (this.EventId, parameters);
+			this.ended = true;
 		}
 		
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		void System.IDisposable.Dispose ()
 		{
-			// Dispose always ends with the stored parameters; calling EndEvent first and then
-			// disposing ends the event twice.
-			this.EndEvent ();
+			// Dispose ends with the stored parameters, unless EndEvent has already ended the event.
+			if (!this.ended)
+				this.EndEvent ();
 		}
 	}
 }

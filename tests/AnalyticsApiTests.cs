@@ -42,10 +42,15 @@ namespace Flurry.Analytics.Portable.Tests
 				Assert.Equal (new[] { "start block k=v" }, Analytics.Lines);
 			Assert.Matches ("^end block after [0-9]+ ms k=v$", Analytics.Lines[1]);
 
-			AnalyticsApi.StartTimedEvent ("step").EndEvent (new Dictionary<string, string> { { "ok", "yes" } });
+			using (TimedEvent step = AnalyticsApi.StartTimedEvent ("step"))
+			{
+				step.EndEvent (new Dictionary<string, string> { { "ok", "yes" } });
+				AnalyticsApi.LogEvent ("step", true);
+			}
 
 			Assert.Equal ("start step", Analytics.Lines[2]);
 			Assert.Matches ("^end step after [0-9]+ ms ok=yes$", Analytics.Lines[3]);
+			Assert.Equal (new[] { "start step" }, Analytics.Lines.GetRange (4, Analytics.Lines.Count - 4));
 		}
 	}
 }
