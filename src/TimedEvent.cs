@@ -17,7 +17,7 @@ namespace Flurry.Analytics.Portable
 		internal TimedEvent (string eventId)
 		{
 			this.EventId = eventId;
-			this.Parameters = default(IDictionary<string, string>);
+			this.Parameters = null;
             
 			// The third argument true marks the event as timed, opening it immediately.
 			Analytics.LogEvent (eventId, default(IDictionary<string, string>), true);
